@@ -34,6 +34,7 @@ public class launchButton : MonoBehaviour
         blueFull = useBlue;
         greenFull = useGreen;
         purpleFull = usePurple;
+        isLaunched = false;
 
         audio = GetComponent<AudioSource>();
     }
@@ -62,8 +63,7 @@ public class launchButton : MonoBehaviour
         if (loadingBar.transform.localPosition.y > 1.5 && isLaunched == false)
         {
             loadingBar.transform.localPosition = new Vector3(100, 100, 0);
-            // Being static, this outlives scene loads, and nothing in this class sets it back to
-            // false.
+            // Being static, this outlives scene loads, so Start sets it back to false.
             isLaunched = true;
         }
         if (Input.touchCount == 0)

@@ -123,6 +123,19 @@ public class GameTests : IDisposable
     }
 
     [Fact]
+    public void ALevelPlayedAfterALaunchCanBeDrawnInAndLaunched()
+    {
+        Host.Start("LEVEL_1");
+        Play("touch 0 -4 30", "lift", "touch 4 4 30", "lift");
+        Assert.Contains("[LEVEL_1]", Play("touch -2 0 70", "lift"));
+
+        output.GetStringBuilder().Clear();
+        Connect();
+        Assert.Contains("instantiated", output.ToString());
+        Assert.Contains("launched True", Play("touch 0 -4 30"));
+    }
+
+    [Fact]
     public void HoldingALevelButtonLoadsItThroughTheLoader()
     {
         Host.Start("MenuScreen");
