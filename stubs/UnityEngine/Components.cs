@@ -60,12 +60,6 @@ namespace UnityEngine
             parameters[name] = value;
         }
 
-        public int GetInteger(string name)
-        {
-            object value;
-            return parameters.TryGetValue(name, out value) ? (int)value : 0;
-        }
-
         public void SetBool(string name, bool value)
         {
             parameters[name] = value;
