@@ -153,7 +153,7 @@ public class dotClick : MonoBehaviour {
             {
 
                 Vector3 touchCoordS = transform.position;
-                Vector3 touchCoordF = new Vector3(PlayerPrefs.GetFloat("selectX"), PlayerPrefs.GetFloat("selectY"), 1);
+                Vector3 touchCoordF = new Vector3(PlayerPrefs.GetFloat("selectX"), PlayerPrefs.GetFloat("selectY"), transform.position.z);
                 
                 // The line is centred between the dots and stretched to their distance. For
                 // example, dots at (0,0) and (2,4) give a centre of (1,2) and a length of about
@@ -175,7 +175,7 @@ public class dotClick : MonoBehaviour {
             lineExtend.transform.position = new Vector3(transform.position.x, transform.position.y, 1);
             lineExtend.transform.localScale = new Vector3(0.2f, 0.2f, 2);
             // Nothing in this class clears this flag, so from now on this dot skips the release
-            // animation and sound.
+            // animation and sound, but it is still released.
             holdActive = true; 
             dotActive = false;
         }
@@ -285,14 +285,17 @@ public class dotClick : MonoBehaviour {
             }
             // A target dot the finger has slid off releases itself and sets the selection back to
             // 1. This undoes the 2 it may have written.
-            if (theChosenOne == false && (collider2D != Physics2D.OverlapPoint(touchCoordC)) && (holdActive == false) && timer <= 0 )
+            if (theChosenOne == false && (collider2D != Physics2D.OverlapPoint(touchCoordC)) && timer <= 0 )
             {
-                dotRingAnim.SetBool("Release", true);
-                greyDotAnim.SetBool("Release", true);
-                dotRingAnim.SetBool("Activate", false);
-                greyDotAnim.SetBool("Activate", false);
+                if (holdActive == false)
+                {
+                    dotRingAnim.SetBool("Release", true);
+                    greyDotAnim.SetBool("Release", true);
+                    dotRingAnim.SetBool("Activate", false);
+                    greyDotAnim.SetBool("Activate", false);
 
-                audio.PlayOneShot(release, 1.0f);
+                    audio.PlayOneShot(release, 1.0f);
+                }
 
                 dotActive = false;
                 lineExtend.transform.position = new Vector3(transform.position.x, transform.position.y, 1);

@@ -60,6 +60,10 @@ public class GameTests : IDisposable
         Assert.Contains("sound click", output.ToString());
         Assert.Equal(0, PlayerPrefs.GetInt("isSelected"));
         Assert.Equal(1, launchButton.blueFull);
+
+        // A dot already in a line is touched, then slid off onto another dot: the line goes to the latter.
+        Play("touch 0 4 3", "touch 2 2 3", "touch -2 2 3", "lift 10");
+        Assert.Contains("instantiated lineExtend(Clone) at (-1, 3, 1)", output.ToString());
     }
 
     [Fact]
